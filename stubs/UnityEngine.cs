@@ -35,11 +35,11 @@ namespace UnityEngine
 	// Kept in one file a key, in the folder PlayerPrefs beside the program.
 	public static class PlayerPrefs
 	{
-		static string PathOf(string key) => Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "PlayerPrefs")).FullName + "/" + key;
+		static string folder = Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "PlayerPrefs")).FullName;
 
-		public static int GetInt(string key, int defaultValue) => File.Exists(PathOf(key)) ? int.Parse(File.ReadAllText(PathOf(key))) : defaultValue;
+		public static int GetInt(string key, int defaultValue) => File.Exists(Path.Combine(folder, key)) ? int.Parse(File.ReadAllText(Path.Combine(folder, key))) : defaultValue;
 
-		public static void SetInt(string key, int value) => File.WriteAllText(PathOf(key), value.ToString());
+		public static void SetInt(string key, int value) => File.WriteAllText(Path.Combine(folder, key), value.ToString());
 	}
 }
 
