@@ -2,7 +2,7 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Threading.Tasks;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -10,7 +10,7 @@ namespace UnityEngine
 	{
 		public static void print(object message) => Debug.Log(message);
 
-		public void Invoke(string methodName, float time) => Task.Delay(TimeSpan.FromSeconds(time)).ContinueWith(task => SendMessage(methodName));
+		public void Invoke(string methodName, float time) => new Thread(() => { Thread.Sleep(TimeSpan.FromSeconds(time)); SendMessage(methodName); }).Start();
 
 		public void SendMessage(string methodName) => GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null);
 	}
